@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Helicopter_Weapon_Script : MonoBehaviour
+{
+    public Vector3 CrossHairTargetPos;
+}
