@@ -57,7 +57,7 @@ public class BulletProjectile : MonoBehaviour
         ContactPoint[] contacts = collision.contacts;
         
         int i = 0;
-        int length = contacts.Length;
+        int length = Math.Min(contacts.Length, 1);
         while (i < length)
         {
             ContactPoint contact = contacts[i];

@@ -17,10 +17,10 @@ public class BulletProjectileTests
         BulletProjectile bullet = Program.Fire(new Vector3());
         Rigidbody crate = Program.Crate(new Vector3(0, 0, 5));
         new GameObject().AddComponent<Collider>();
-        bullet.OnCollisionEnter(new Collision { contacts = new[] { new ContactPoint() } });
+        bullet.OnCollisionEnter(new Collision { contacts = new[] { new ContactPoint(), new ContactPoint() } });
         Assert.False(bullet.gameObject);
         Assert.Equal(RigidbodyConstraints.None, crate.constraints);
-        Assert.True(crate.velocity.z > 0);
+        Assert.Equal("(0, 0, 1000)", crate.velocity.ToString());
     }
 
     [Fact]
