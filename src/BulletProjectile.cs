@@ -70,11 +70,9 @@ public class BulletProjectile : MonoBehaviour
             Vector3 explosionPos = contact.point;
             Collider[] colliders = Physics.OverlapSphere(explosionPos, radius);
             int num = 0;
-            Collider[] array = colliders;
-            int num2 = array.Length;
-            while (num < num2)
+            while (num < colliders.Length)
             {
-                Collider hit = array[num];
+                Collider hit = colliders[num];
                 if (hit && hit.GetComponent<Rigidbody>())
                 {
                     // Unfreezes bodies so the explosion force can move them.
