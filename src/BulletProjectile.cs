@@ -69,17 +69,17 @@ public class BulletProjectile : MonoBehaviour
             float power = 1000.0f;
             Vector3 explosionPos = contact.point;
             Collider[] colliders = Physics.OverlapSphere(explosionPos, radius);
-            int num = 0;
-            while (num < colliders.Length)
+            int j = 0;
+            while (j < colliders.Length)
             {
-                Collider hit = colliders[num];
+                Collider hit = colliders[j];
                 if (hit && hit.GetComponent<Rigidbody>())
                 {
                     // Unfreezes bodies so the explosion force can move them.
                     hit.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
                     hit.GetComponent<Rigidbody>().AddExplosionForce(power, explosionPos, radius, 3.0f);
                 }
-                num++;
+                j++;
             }
             i++;
         }
